@@ -29,12 +29,12 @@ public class MenuTests : SceneTest
 		Assert.False(Shown("Menu Inicio"));
 		Assert.Equal("25", Text("Dinero Play"));
 		Assert.True(Scene.Game.Jugando);
-		Assert.True(Scene.Gui.Textos.Single(t => t.name == "Tuto").gameObject.activeSelf);
+		Assert.True(Shown("Tuto"));
 		var ahead = Scene.Plataformas.Cast<Transform>().Where(p => p.name != "0").OrderBy(p => p.position.x).ToList();
 		Assert.Equal(new[] { "1", "2", "3" }, ahead.Take(3).Select(p => p.name));
 		Assert.True(ahead[0].position.x > 0);
 		Run("wait 3");
-		Assert.False(Scene.Gui.Textos.Single(t => t.name == "Tuto").gameObject.activeSelf);
+		Assert.False(Shown("Tuto"));
 	}
 
 	[Fact]

@@ -46,7 +46,7 @@ public abstract class SceneTest : IDisposable
 	}
 
 	protected string Log => log.ToString();
-	protected bool Shown(string name) => Scene.Gui.Objetos.Single(o => o.name == name).activeInHierarchy;
+	protected bool Shown(string name) => Scene.Gui.Objetos.Concat(Scene.Gui.Textos.Select(t => t.gameObject)).Single(o => o.name == name).activeInHierarchy;
 	protected string Text(string name) => Scene.Gui.Textos.Single(t => t.name == name).text;
 	protected static void Save(string key, int value) => ObscuredPrefs.SetInt(key, value);
 
