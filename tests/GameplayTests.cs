@@ -40,7 +40,7 @@ public class GameplayTests : SceneTest
 		Assert.Equal("13", Text("Dinero Play"));
 		Assert.Equal("+2", Text("Extra Value"));
 		Assert.Equal(Scene.Gui.ColoresScore[1], Scene.Gui.Textos.Single(t => t.name == "Value").color);
-		Run("land 2", "land 3");
+		Run("land 2");
 		Assert.Equal("3", Text("Value"));
 		Run("wait 0.5");
 		Assert.True(Scene.Gui.Textos.Single(t => t.name == "Extra Value").transform.localPosition.y > 0.5f);
@@ -106,7 +106,7 @@ public class GameplayTests : SceneTest
 			tips += Shown("Menu Advice") ? 1 : 0;
 			Run("wait 3.6", "click Retry");
 		}
-		Assert.InRange(tips, 30, 70);
+		Assert.InRange(tips, 35, 67);
 	}
 
 	[Fact]
@@ -137,7 +137,9 @@ public class GameplayTests : SceneTest
 		Scene.Player.rigidbody2D.velocity = new Vector2(1, -3);
 		Run("tap");
 		Assert.Equal(new Vector2(1, -3), Velocity);
-		Run("land 1", "tap", "tap");
+		Run("land 1", "tap");
+		Assert.Equal(new Vector2(5, 11), Velocity);
+		Run("tap");
 		Assert.Equal(new Vector2(0, 8), Velocity);
 	}
 
