@@ -75,7 +75,6 @@ namespace UnityEngine
 		public Transform transform => gameObject.transform;
 		public string name { get => gameObject.name; set => gameObject.name = value; }
 		public Rigidbody2D rigidbody2D => gameObject.GetComponent<Rigidbody2D>();
-		public T GetComponent<T>() where T : class => gameObject.GetComponent<T>();
 		public void SendMessage(string methodName, SendMessageOptions options = SendMessageOptions.RequireReceiver) => gameObject.SendMessage(methodName, options);
 		public void SendMessage(string methodName, object value, SendMessageOptions options = SendMessageOptions.RequireReceiver) => gameObject.SendMessage(methodName, value, options);
 		public void BroadcastMessage(string methodName, SendMessageOptions options = SendMessageOptions.RequireReceiver) => gameObject.BroadcastMessage(methodName, options);
