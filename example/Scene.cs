@@ -176,7 +176,7 @@ public partial class Scene
 		Gui.Scroll.contentContainer = New("Content", scroll);
 		Gui.ScrollRefPoint = New("Ref Point", tienda).transform;
 		Gui.Personajes = Characters.Select((c, i) => At(New("Carta " + c.Split('|')[0], Gui.Scroll.contentContainer), 2.3f * i, 0).gameObject).ToArray();
-		Gui.InfoPersonajes = Characters.Select((c, i) => c.Split('|')).Select((c, i) => new Manager_GUI.CartaInfo
+		Gui.InfoPersonajes = Characters.Select(c => c.Split('|')).Select((c, i) => new Manager_GUI.CartaInfo
 			{ name = c[0], id = i, Velocidad = c[1], Salto = c[2], Colision = c[3], Special = c[4] }).ToArray();
 		Gui.Precios = Prices.Select(p => (ObscuredInt)p).ToArray();
 		Gui.RefCharacters = Characters.Select((c, i) => i == 5 || i == 10 ? "https://www.gamestudio.example/characters/" + i : "").ToArray();
