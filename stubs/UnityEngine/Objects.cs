@@ -251,8 +251,7 @@ namespace UnityEngine
 		/// <summary>Calls a message method by name, public or private, with its one argument or none.</summary>
 		internal static bool Call(Component component, string name, object value, bool hasValue)
 		{
-			var method = (hasValue ? Find(component.GetType(), name, 1) : null) ?? Find(component.GetType(), name, 0)
-				?? Find(component.GetType(), name, 1);
+			var method = Find(component.GetType(), name, hasValue ? 1 : 0) ?? Find(component.GetType(), name, hasValue ? 0 : 1);
 			if (method == null) return false;
 			var arguments = method.GetParameters().Length == 1 ? new[] { value } : null;
 			Run(() => method.Invoke(component, arguments));
