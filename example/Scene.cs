@@ -62,7 +62,7 @@ public partial class Scene
 		for (int i = 0; i < Scripts.Length; i++)
 		{
 			var personaje = Player.Personajes[i] = New(Characters[i].Split('|')[0], player);
-			dynamic script = typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(Scripts[i]).Invoke(personaje, null);
+			dynamic script = personaje.AddComponent(Scripts[i]);
 			script.Player = Player;
 			script.Game = Game;
 			if (i == 5 || i == 6)

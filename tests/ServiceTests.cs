@@ -67,16 +67,13 @@ public class ServiceTests : SceneTest
 		StartMenu();
 		try
 		{
-			foreach (var (state, shown) in new[] { (GiftizBinding.GiftizButtonState.Naked, "Giftiz Vacio"),
-				(GiftizBinding.GiftizButtonState.Badge, "Giftiz Uno"), (GiftizBinding.GiftizButtonState.Warning, "Giftiz Alerta") })
+			foreach (var (state, shown) in new[] { ("Naked", "Giftiz Vacio"), ("Badge", "Giftiz Uno"), ("Warning", "Giftiz Alerta") })
 			{
-				GiftizBinding.giftizButtonState = state;
-				Run("click Menu");
+				Run("gift " + state, "click Menu");
 				Assert.True(Shown("Giftiz"));
 				Assert.Equal(new[] { shown }, Array.FindAll(new[] { "Giftiz Vacio", "Giftiz Uno", "Giftiz Alerta" }, Shown));
 			}
-			GiftizBinding.giftizButtonState = GiftizBinding.GiftizButtonState.Invisible;
-			Run("click Menu");
+			Run("gift Invisible", "click Menu");
 			Assert.False(Shown("Giftiz"));
 		}
 		finally
@@ -90,19 +87,15 @@ public class ServiceTests : SceneTest
 	[Fact]
 	public void Job27_AchievementsReportedAtStart()
 	{
-		Engine.Clear();
+		Start();
 		Environment.SetEnvironmentVariable("SOCIAL_USER", "p1");
 		Social.localUser.Authenticate(signedIn => { });
-		var achievements = new GameObject("Achievements");
-		achievements.AddComponent<GameCenterAch1Unlock>();
-		achievements.AddComponent<GameCenterAch4Unlock>();
-		Engine.Frame(Scene.FrameTime);
+		Run("unlock 1", "unlock 4");
 		Assert.Contains("Social: achievement exampleach1 at 100\nachievement report success", Log);
 		Assert.Contains("Social: achievement exampleach4 at 100\nachievement report success", Log);
 		Environment.SetEnvironmentVariable("SOCIAL_USER", null);
 		Social.localUser.Authenticate(signedIn => { });
-		new GameObject("More").AddComponent<GameCenterAch2Unlock>();
-		Engine.Frame(Scene.FrameTime);
+		Run("unlock 2");
 		Assert.Contains("exampleach2 at 100 (not signed in)\nachievement report fail", Log);
 	}
 

@@ -36,9 +36,12 @@ namespace UnityEngine
 		public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 		public void SetActive(bool value) => active = value;
 
-		public T AddComponent<T>() where T : Component, new()
+		public T AddComponent<T>() where T : Component, new() => (T)AddComponent(typeof(T));
+
+		public Component AddComponent(Type componentType)
 		{
-			var component = new T { gameObject = this };
+			var component = (Component)Activator.CreateInstance(componentType);
+			component.gameObject = this;
 			components.Add(component);
 			Engine.components.Add(component);
 			return component;
