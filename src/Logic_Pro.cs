@@ -80,6 +80,7 @@ public class Logic_Pro : MonoBehaviour {
 			ProceduralBackground[i].LastObjeto = ProceduralBackground[i].InitObject;
 			ProceduralBackground[i].First = false;
 			ProceduralBackground[i].ListObjetos.Clear();
+			ProceduralBackground[i].ListObjetos.Add(ProceduralBackground[i].InitObject);
 		}
 		ProceduralPisos[CurretDificultad].LastObjeto = ProceduralPisos[CurretDificultad].InitObject;
 		ProceduralPisos[CurretDificultad].Target.position = ProceduralPisos[CurretDificultad].InitPos;

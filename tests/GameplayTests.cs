@@ -195,6 +195,8 @@ public class GameplayTests : SceneTest
 		Run("click Play", "click Menu");
 		Assert.True(Scene.Procedural.InitObjects[3].activeSelf);
 		Assert.InRange(capa.Target.position.x, -0.2f, 0);
+		Run("wait 5");
+		Assert.False(Scene.Procedural.InitObjects[3].activeSelf);
 	}
 
 	[Fact]
