@@ -35,6 +35,10 @@ public class AppPHP : MonoBehaviour {
 				Debug.Log("retorno registro: "+www.text);
 				ObjetoRecividor.SendMessage(Callback);
 			}
+			else
+			{
+				ObjetoRecividor.SendMessage("ErrorGetUsuario",SendMessageOptions.DontRequireReceiver);
+			}
 			
 		} else {
 			Debug.Log("Error al registrar o validar usuario");

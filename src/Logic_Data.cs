@@ -135,16 +135,26 @@ public class Logic_Data : MonoBehaviour {
 	{
 		
 		Debug.Log("retorno: "+valores.Length);
-		ObscuredInt ScoreRetorno  = int.Parse(valores[0]);
-		ObscuredInt DineroRetorno = int.Parse(valores[1]);
+		ObscuredInt ScoreRetorno, DineroRetorno, CompradoRetorno;
 		ObscuredInt[] PersonajesRetorno = new ObscuredInt[50];
 		ObscuredInt[] ItemsRetorno = new ObscuredInt[50];
-		for(int i = 0; i < 50; i++)
+		try
 		{
-			PersonajesRetorno[i] = int.Parse(valores[2].Substring (i,1));
-			ItemsRetorno[i] = int.Parse(valores[3].Substring (i,1));
+			ScoreRetorno  = int.Parse(valores[0]);
+			DineroRetorno = int.Parse(valores[1]);
+			for(int i = 0; i < 50; i++)
+			{
+				PersonajesRetorno[i] = int.Parse(valores[2].Substring (i,1));
+				ItemsRetorno[i] = int.Parse(valores[3].Substring (i,1));
+			}
+			CompradoRetorno = int.Parse(valores[4]);
 		}
-		ObscuredInt CompradoRetorno = int.Parse(valores[4]);
+		catch(System.Exception)
+		{
+			// Not a whole record: the game goes on with local data.
+			ErrorGetUsuario();
+			return;
+		}
 		ObscuredBool PostIt = false;
 		
 		//score

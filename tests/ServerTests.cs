@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net.Http;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.Extensions.Logging;
 using Xunit;
 
 /// <summary>Signed in, with the server stand-in on loopback reached through http_proxy.</summary>
@@ -63,6 +64,29 @@ public class ServerTests : SceneTest
 	public void Job3_ServerOutOfReachUsesLocalData()
 	{
 		Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:1");
+		StartsOnLocalData();
+	}
+
+	[Fact]
+	public void Job3_OtherReplyOrShortRecordUsesLocalData()
+	{
+		var builder = WebApplication.CreateBuilder();
+		builder.Logging.ClearProviders();
+		using var other = builder.Build();
+		other.Urls.Add("http://127.0.0.1:0");
+		other.MapPost("/{folder}/{file}", () => "Service Unavailable");
+		other.StartAsync().Wait();
+		Environment.SetEnvironmentVariable("http_proxy", other.Urls.First());
+		StartsOnLocalData();
+		Environment.SetEnvironmentVariable("http_proxy", Server.Urls.First());
+		Post("Insert.php", ("function", "RegistrarUsuario"));
+		Post("Insert.php", ("function", "UpdateUsuario"), ("score", "9"), ("dinero", "50"),
+			("personajes", "1"), ("items", ""), ("comprado", "0"));
+		StartsOnLocalData();
+	}
+
+	void StartsOnLocalData()
+	{
 		Save("Dinero", 12);
 		Start();
 		Run("wait 0.1");
