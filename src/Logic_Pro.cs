@@ -257,9 +257,10 @@ public class Logic_Pro : MonoBehaviour {
 		// Once the platform count passes this tier's threshold, the next tier takes over.
 		if(CurretDificultad < Dificultades.Length && ContadorDificultad > Dificultades[CurretDificultad]){
 			// Hands over the last platform and the pending gap so the new tier continues the
-			// spacing from the same point.
+			// spacing from the same point, and whether the start piece is already out.
 			ProceduralPisos[CurretDificultad+1].LastObjeto = ProceduralPisos[CurretDificultad].LastObjeto;
 			ProceduralPisos[CurretDificultad+1].CurrentDistance = ProceduralPisos[CurretDificultad].CurrentDistance;
+			ProceduralPisos[CurretDificultad+1].First = ProceduralPisos[CurretDificultad].First;
 			CurretDificultad++;
 		}
 	}
