@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net.Http;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
 using Xunit;
 
@@ -75,7 +76,7 @@ public class ServerTests : SceneTest
 		using var other = builder.Build();
 		other.Urls.Add("http://127.0.0.1:0");
 		other.MapPost("/{folder}/{file}", () => "Service Unavailable");
-		other.StartAsync().Wait();
+		other.Start();
 		Environment.SetEnvironmentVariable("http_proxy", other.Urls.First());
 		StartsOnLocalData();
 		Environment.SetEnvironmentVariable("http_proxy", Server.Urls.First());
